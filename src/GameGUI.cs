@@ -421,6 +421,7 @@ public class GameGUI : MonoBehaviour {
         Messenger.Broadcast("StartMotoAudio");
         playMoto = (Instantiate(motos[GameData.indexMoto], motoBeginPos, Quaternion.identity) as GameObject);
         playMoto.name = "Player";
+        playerJs = playMoto.GetComponent<Moto>();
         gameCamera.transform.position = mainCameraPos;
         GameData.gameState = GAMESTATE.GamePlay;
     }
@@ -559,7 +560,7 @@ public class GameGUI : MonoBehaviour {
                 Messenger.Broadcast("clickAudio");
                 return;
             }
-            rect = innerRect(shopRect);
+            rect = innerRect(shopBgRect);
             if (drawButton2(ref rect, ref shopBgRect, ref shopBgTexture, ref shopRect, ref shopTexture, true)) {
                 shopFromPage = GAMESTATE.GameShop;
                 GameData.gameState = GAMESTATE.GameShop;

@@ -1,0 +1,10 @@
+public enum GAMESTATE {
+    GameMenu,
+    GameSelectMoto,
+    GamePlay,
+    GamePause,
+    GameOver,
+    GameShop,
+    GameShopDiamonds,
+    GameBuy
+}
