@@ -23,6 +23,7 @@ public static class Play {
         GameData.isSound = true;
         GameData.playGameCount = playGameCount;
         GameGUI.touchDownPosition = GameGUI.touchUpPosition = Vector2.zero;
+        Input.acceleration = new Vector3();
         GameGUI gui = Program.buildScene();
         AndroidJavaObject.answers["getPackageName"] = GameData.packageName;
         AndroidJavaObject.answers["isZhCN"] = zhCN;
@@ -43,8 +44,8 @@ public static class Play {
         run(FormattableString.Invariant($"tap {r.x + r.width / 2} {r.y + r.height / 2}"));
     }
     // a number as the screen shows it: the cells drawn from the strip, left to right
-    public static string number(string texture) {
-        return string.Concat(drawn(texture).OrderBy(d => d.rect.x).Select(d => (int)Math.Round(d.texCoords.x / d.texCoords.width)));
+    public static string number(string texture, float y) {
+        return string.Concat(drawn(texture).Where(d => d.rect.y == y).OrderBy(d => d.rect.x).Select(d => (int)Math.Round(d.texCoords.x / d.texCoords.width)));
     }
     public static GameObject[] cars() {
         return Engine.objects.Where(o => o.name == "Car(Clone)").ToArray();
