@@ -33,7 +33,7 @@ public class GameGUI : MonoBehaviour {
     private static string MONISUCCESS = "android.test.purchased";
     private static readonly int[] packDiamonds = { 2000, 8000, 14000, 25000, 60000, 200000 };
     private static readonly int[] packPricesRmb = { 6, 20, 30, 50, 100, 300 };
-    private static readonly int[] packPricesDollar = { 1, 3, 5, 7, 13, 36 };
+    private static readonly int[] packPricesDollar = { 1, 3, 5, 7, 13, 39 };
     private static readonly int[] motoPrices = { 0, 2000, 8000, 25000 };
     public float accelerationy;
     public Texture menuBeginTexture;

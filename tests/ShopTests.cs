@@ -36,6 +36,7 @@ public class ShopTests {
         Play.start(diamonds: 100, playGameCount: 1);
         Play.tap("menuBeginBgTexture");
         Assert.True(Play.shows("dollarTexture"));
+        Assert.Equal("200000" + "39", Play.number("diamondsCountTexture", 585f));
         Play.tap("buyButtonBgTexture", 1);
         Assert.Contains("startCheckOut(d8000, 8000 diamonds, Buy 8000 diamonds will cost you $3)", AndroidJavaObject.calls);
         Assert.Equal(100, GameData.diamonds);
