@@ -23,7 +23,7 @@ namespace UnityEngine {
             return copy;
         }
         public static void Destroy(Object obj) {
-            GameObject gameObject = obj as GameObject ?? ((Component)obj).gameObject;
+            GameObject gameObject = (GameObject)obj;
             gameObject.destroyed = true;
             Engine.objects.Remove(gameObject);
             foreach (Component component in gameObject.components) {
