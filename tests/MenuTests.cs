@@ -87,7 +87,7 @@ public class MenuTests {
     public void backKeyGoesBackThroughTheScreensAndAsksForARatingOnTheMenu() {
         Play.start();
         Play.run("key Escape");
-        Assert.Contains("showMsgDialog(Racing Moto 3D, If you like the game,Welcome to rate, Thanks for your support., 3, Rate, Cancel)", AndroidJavaObject.calls);
+        Assert.Contains("showMsgDialog(" + GameData.gameName + ", If you like the game,Welcome to rate, Thanks for your support., 3, Rate, Cancel)", AndroidJavaObject.calls);
         Play.tap("selectMotoBgTexture");
         Play.run("key Tab");
         Assert.Equal(GAMESTATE.GameMenu, GameData.gameState);

@@ -47,13 +47,13 @@ public class ShopTests {
         Assert.Equal(8200, GameData.diamonds);
         Play.tap("removeAdsButtonTexture");
         Assert.Equal(5200, GameData.diamonds);
-        Assert.Contains("showMsgDialog(Racing Moto 3D, " + GameData.removeAdsSuccess + ", 1, Close, )", AndroidJavaObject.calls);
+        Assert.Contains("showMsgDialog(" + GameData.gameName + ", " + GameData.removeAdsSuccess + ", 1, Close, )", AndroidJavaObject.calls);
         GameData.diamonds = 2999;
         Play.tap("removeAdsButtonTexture");
         Assert.Equal(2999, GameData.diamonds);
         Assert.True(Play.shows(GameData.removeAdsDesc));
         Play.tap("getDiamondsButtonTexture");
-        Assert.Contains("showMsgDialog(Racing Moto 3D, 1 Point can exchange 20 diamonds, 0, Get, Cancel)", AndroidJavaObject.calls);
+        Assert.Contains("showMsgDialog(" + GameData.gameName + ", 1 Point can exchange 20 diamonds, 0, Get, Cancel)", AndroidJavaObject.calls);
     }
 
     [Fact]
