@@ -373,14 +373,14 @@ public class GameGUI : MonoBehaviour {
         XNumber.init(XNumberTexture, 26, 26, 30, scaleX, scaleY);
         diamondsCount.init(diamondsCountTexture, 17, 16, 22, scaleX, scaleY);
         speedNumber.init(speedNumberTexture, 16, 14, 22, scaleY, scaleY);
-        GameObject gameObject = GameObject.Find("SelectMotoCamera");
-        selectMotoCamera = gameObject.GetComponent<Camera>();
-        gameObject = GameObject.Find("Main Camera");
-        gameCamera = gameObject.GetComponent<Camera>();
-        mainCameraPos = gameObject.transform.position;
-        GameObject gameObject2 = GameObject.Find("Player");
-        motoBeginPos = gameObject2.transform.position;
-        Destroy(gameObject2.gameObject);
+        GameObject cameraObject = GameObject.Find("SelectMotoCamera");
+        selectMotoCamera = cameraObject.GetComponent<Camera>();
+        cameraObject = GameObject.Find("Main Camera");
+        gameCamera = cameraObject.GetComponent<Camera>();
+        mainCameraPos = cameraObject.transform.position;
+        GameObject player = GameObject.Find("Player");
+        motoBeginPos = player.transform.position;
+        Destroy(player.gameObject);
         switchCamera(true, false);
     }
     private void switchCamera(bool bSelectMotoCamera, bool bGameCamera) {
