@@ -698,10 +698,10 @@ public class GameGUI : MonoBehaviour {
                 playerJs.startWheelTime();
                 Messenger.Broadcast("clickAudio");
             }
-            float num = playerJs.getSpeedPercentage();
-            dashboardPointerRotAngle = 180f * num;
-            int num2 = (int)(13f * num + 0.5f);
-            for (int i = 1; i < num2; i++) {
+            float speedPercentage = playerJs.getSpeedPercentage();
+            dashboardPointerRotAngle = 180f * speedPercentage;
+            int calibrationCount = (int)(13f * speedPercentage + 0.5f);
+            for (int i = 1; i < calibrationCount; i++) {
                 if (i < 5) {
                     calibration.showNumber(0, calibrationVector2.x, calibrationVector2.y);
                 } else if (i < 9) {
@@ -711,8 +711,8 @@ public class GameGUI : MonoBehaviour {
                 }
                 GUIUtility.RotateAroundPivot(rotCalibrationUnit, dashboardPointerPoint);
             }
-            if (num2 >= 2) {
-                GUIUtility.RotateAroundPivot((0f - rotCalibrationUnit) * (float)(num2 - 1), dashboardPointerPoint);
+            if (calibrationCount >= 2) {
+                GUIUtility.RotateAroundPivot(-rotCalibrationUnit * (calibrationCount - 1), dashboardPointerPoint);
             }
             GUIUtility.RotateAroundPivot(dashboardPointerRotAngle, dashboardPointerPoint);
             GUI.DrawTexture(dashboardPointerRect, dashboardPointerTexture);
