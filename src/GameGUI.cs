@@ -431,17 +431,17 @@ public class GameGUI : MonoBehaviour {
             if (touch.phase == TouchPhase.Began) {
                 touchDownPosition = touch.position;
             } else if (touch.phase == TouchPhase.Ended) {
-                touchDownPosition.x = (touchDownPosition.y = 0f);
+                touchDownPosition.x = touchDownPosition.y = 0f;
                 touchUpPosition = touch.position;
             }
         }
         if (Input.GetMouseButtonDown(0)) {
             touchDownPosition = Input.mousePosition;
-            touchDownPosition.y = (float)Screen.height - touchDownPosition.y;
+            touchDownPosition.y = Screen.height - touchDownPosition.y;
         } else if (Input.GetMouseButtonUp(0)) {
-            touchDownPosition.x = (touchDownPosition.y = 0f);
+            touchDownPosition.x = touchDownPosition.y = 0f;
             touchUpPosition = Input.mousePosition;
-            touchUpPosition.y = (float)Screen.height - touchUpPosition.y;
+            touchUpPosition.y = Screen.height - touchUpPosition.y;
         }
         accelerationy = Input.acceleration.y;
         if (selectedShowMoto && GameData.gameState == GAMESTATE.GameSelectMoto) {
@@ -487,7 +487,7 @@ public class GameGUI : MonoBehaviour {
                     playerJs.doSpeedUpIndex--;
                 }
             } else {
-                SpeedUpRect.y = (float)Screen.height * 0.4f;
+                SpeedUpRect.y = Screen.height * 0.4f;
             }
         }
         drawGui();
@@ -620,7 +620,7 @@ public class GameGUI : MonoBehaviour {
         case GAMESTATE.GameOver:
             if (Time.time - playerJs.gameOverPassedTime < 2f) {
                 playerJs.crashMoveForwardAlitte();
-                touchUpPosition.x = (touchUpPosition.y = -1f);
+                touchUpPosition.x = touchUpPosition.y = -1f;
                 return;
             }
             GUI.DrawTexture(pauseBgRect, pauseBgTexture);
@@ -1391,7 +1391,7 @@ public class GameGUI : MonoBehaviour {
     }
     public bool inButtonRect(Vector2 pos, Rect rect) {
         if (pos.x >= rect.x && pos.x <= rect.x + rect.width && pos.y >= rect.y && pos.y <= rect.y + rect.height) {
-            touchUpPosition.x = (touchUpPosition.y = (float)0);
+            touchUpPosition.x = touchUpPosition.y = 0f;
             return true;
         }
         return false;
