@@ -198,7 +198,7 @@ public class GameGUI : MonoBehaviour {
     private Rect getDiamondsButtonRect;
     private Rect closeBuyDiamondsRect;
     private Rect gameBuyBgRect;
-    private Rect closeGameBy;
+    private Rect closeGameBuyRect;
     private Rect gameBuyLabelRect;
     private Rect gameBuyBuyBgButton;
     private Rect gameBuyBuyButton;
@@ -312,7 +312,7 @@ public class GameGUI : MonoBehaviour {
         getDiamondsButtonRect = new Rect(144f, 0f, 0f, 0f);
         closeBuyDiamondsRect = new Rect(415f, 26f, 0f, 0f);
         gameBuyBgRect = new Rect(31f, 242f, 0f, 0f);
-        closeGameBy = new Rect(384f, 247f, 60f, 51f);
+        closeGameBuyRect = new Rect(384f, 247f, 60f, 51f);
         gameBuyLabelRect = new Rect(159f, 263f, 0f, 0f);
         gameBuyBuyBgButton = new Rect(336f, 475f, 0f, 0f);
         gameBuyBuyButton = new Rect(351f, 485f, 0f, 0f);
@@ -907,7 +907,7 @@ public class GameGUI : MonoBehaviour {
             GUI.DrawTexture(diamondsRemainRect, diamondsTexture);
             if (GameData.gameState == GAMESTATE.GameBuy) {
                 GUI.DrawTexture(gameBuyBgRect, gameBuyBgTexture);
-                if (inButtonRect(touchUpPosition, closeGameBy)) {
+                if (inButtonRect(touchUpPosition, closeGameBuyRect)) {
                     Messenger.Broadcast("clickAudio");
                     GameData.gameState = GAMESTATE.GameShop;
                 }
@@ -1292,10 +1292,10 @@ public class GameGUI : MonoBehaviour {
         gameBuyBgRect.y *= scaleY;
         gameBuyBgRect.width = (float)gameBuyBgTexture.width * scaleX;
         gameBuyBgRect.height = (float)gameBuyBgTexture.height * scaleY;
-        closeGameBy.x *= scaleX;
-        closeGameBy.y *= scaleY;
-        closeGameBy.width *= scaleX;
-        closeGameBy.height *= scaleY;
+        closeGameBuyRect.x *= scaleX;
+        closeGameBuyRect.y *= scaleY;
+        closeGameBuyRect.width *= scaleX;
+        closeGameBuyRect.height *= scaleY;
         gameBuyLabelRect.x *= scaleX;
         gameBuyLabelRect.y *= scaleY;
         gameBuyLabelRect.width = (float)gameBuyLabelTexture.width * scaleX;
