@@ -228,11 +228,8 @@ public class GameGUI : MonoBehaviour {
     public Texture2D XNumberTexture;
     public Vector2 XNumberVec2;
     public GameGUI() {
-        buyIndex = 0;
         selectMotoVec3 = new Vector3(-294.2549f, 0.5747325f, -312.4192f);
         inputBuyCountStr = string.Empty;
-        rect = default(Rect);
-        rect2 = default(Rect);
         menuBeginRect = new Rect(205f, 545f, 0f, 0f);
         menuBeginBgRect = new Rect(164f, 489f, 0f, 0f);
         selectMotoBgRect = new Rect(73f, 410f, 0f, 0f);
