@@ -504,7 +504,7 @@ public class GameGUI : MonoBehaviour {
         GUI.DrawTexture(itemRect, texture);
     }
     private void closeShop() {
-        if (shopFromPage == default(GAMESTATE)) {
+        if (shopFromPage == GAMESTATE.GameMenu) {
             goToGamePlay();
         } else {
             GameData.gameState = GAMESTATE.GameMenu;
