@@ -871,9 +871,9 @@ public class GameGUI : MonoBehaviour {
             GUI.DrawTexture(rect, diamondsTexture);
             rect.y += yellowBgSpace;
             GUI.DrawTexture(rect, diamondsTexture);
-            diamondsCount.showNumber(30, diamondsVec2.x, diamondsVec2.y);
-            diamondsCount.showNumber(30, diamondsVec2.x, diamondsVec2.y + yellowBgSpace);
-            diamondsCount.showNumber(20, diamondsVec2.x, diamondsVec2.y + yellowBgSpace + yellowBgSpace);
+            diamondsCount.showNumber(GameData.grenadePrice, diamondsVec2.x, diamondsVec2.y);
+            diamondsCount.showNumber(GameData.particleBombPrice, diamondsVec2.x, diamondsVec2.y + yellowBgSpace);
+            diamondsCount.showNumber(GameData.wheelTimePrice, diamondsVec2.x, diamondsVec2.y + yellowBgSpace + yellowBgSpace);
             diamondsCount.showNumber(GameData.grenadeCount, countX, diamondsVec2.y + yellowBgSpace2);
             diamondsCount.showNumber(GameData.particleBombCount, countX, diamondsVec2.y + yellowBgSpace2 + yellowBgSpace);
             diamondsCount.showNumber(GameData.wheelTimeCount, countX, diamondsVec2.y + yellowBgSpace2 + yellowBgSpace + yellowBgSpace);
