@@ -1433,9 +1433,9 @@ public class GameGUI : MonoBehaviour {
         return inButtonRect(touchUpPosition, trueRect);
     }
     public void AddPointsByAD(string points) {
-        int num = int.Parse(points);
-        showMessage.showMsg(gameBuyBgRect, "Get diamonds:" + num * 20);
-        GameData.saveDiamonds(GameData.diamonds + num * 20);
+        int pointCount = int.Parse(points);
+        showMessage.showMsg(gameBuyBgRect, "Get diamonds:" + pointCount * GameData.onePointGetDiamonds);
+        GameData.saveDiamonds(GameData.diamonds + pointCount * GameData.onePointGetDiamonds);
         GameData.FlushAllData();
     }
     public void PaySuccess(string pid) {
